@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class npcController : MonoBehaviour {
+
+	public GameObject holdObj;
+}
