@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 namespace DG.Tweening {
-	public enum LogBehaviour { Default, Verbose, ErrorsOnly }
+	public enum LogBehaviour { Verbose }
 
 	public class DOTween {
 		internal static tweenRunner runner;

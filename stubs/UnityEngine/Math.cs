@@ -17,7 +17,7 @@ namespace UnityEngine {
 		public static Vector3 operator *(float d, Vector3 a) => a * d;
 		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 
-		// A critically damped spring toward target (its exact step), so it gets there in about smoothTime.
+		// The exact step of a critically damped spring: it reaches target in about smoothTime.
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime) {
 			float omega = 2 / smoothTime, decay = (float)Math.Exp(-omega * Time.deltaTime);
 			Vector3 change = current - target, temp = (currentVelocity + omega * change) * Time.deltaTime;

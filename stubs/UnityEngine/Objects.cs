@@ -38,7 +38,7 @@ namespace UnityEngine {
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T GetComponentInParent<T>() {
-			for (Transform t = transform; t; t = t.parent) if (t.GetComponent<T>() != null) return t.GetComponent<T>();
+			for (Transform t = transform; t; t = t.parent) if (t.GetComponent<T>() is T c) return c;
 			return default(T);
 		}
 		public Component[] GetComponentsInChildren(Type type) => gameObject.components.Where(type.IsInstanceOfType)
