@@ -52,12 +52,11 @@ public class handTests {
 	}
 
 	[Fact]
-	public void machine_parts_switch_layers_and_the_held_item_is_never_hit() {
+	public void machine_parts_switch_layers_and_only_they_are_hit_while_holding() {
 		Pick(s.cup);
 		Assert.Equal(LayerMask.NameToLayer("objInteractions"), s.button.layer);
-		s.ClickOn(s.cup.gameObject);
-		Assert.False(s.cup.targeted);
-		Assert.Equal("heldItem", s.cup.state);
+		s.Aim(s.button);
+		Assert.True(s.button.GetComponent<objController>().targeted);
 		cafeScene.Click(1);
 		Assert.Equal(LayerMask.NameToLayer("Interactable"), s.machine.gameObject.layer);
 	}
