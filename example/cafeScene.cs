@@ -174,10 +174,6 @@ public class cafeScene {
 		s.cookie.state = "held";
 		Host.Play(1);
 		Say("NPC holds the cookie: " + s.cookie.state + " at " + s.cookie.transform.position + ", npc.holdObj " + s.npc.holdObj.name);
-		Say("tray held with no rootObject:");
-		s.tray.state = "held";
-		Host.Play(0.02f);
-		s.tray.state = "idle";
 		s.emote.emotion = "angry";
 		s.emote.active = true;
 		foreach (float t in new[] { 0.26f, 0.76f, 1, 1 }) {

@@ -33,6 +33,7 @@ public class objCoffeemaker: interactController {
 	public AudioSource sndError;
 	public Material CoffeeRegular;
 	public Material empty;
+	bool brewing;
 
 	/// <summary>
 	/// With a running sound the wait is the clip length minus 5.3 s, e.g. an 8.3 s clip gives 3 s;
@@ -46,6 +47,7 @@ public class objCoffeemaker: interactController {
 
 		}
 		yield return new WaitForSeconds(waitTime);
+		brewing=false;
 
 
 
@@ -129,7 +131,10 @@ public class objCoffeemaker: interactController {
 				
 			}
 
-			StartCoroutine(workingTime());
+			if (!brewing){
+				brewing=true;
+				StartCoroutine(workingTime());
+			}
 			
 
 

@@ -176,7 +176,8 @@ public class objController : MonoBehaviour {
 			}
 			// A release under 0.5 s drops; longer throws with the held time, e.g. 1 s gives a
 			// force of 30.
-			if (Input.GetMouseButtonUp(1))
+			// FixedUpdate can miss the up event, so the held time tells.
+			if (!Input.GetMouseButton(1) && dropCounter>0)
 			{
 				if (dropCounter<0.5f){
 					dropItem();

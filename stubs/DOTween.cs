@@ -13,7 +13,7 @@ namespace DG.Tweening {
 			if (!runner || !Host.objects.Contains(runner.gameObject)) runner = new GameObject("[DOTween]", typeof(tweenRunner)).GetComponent<tweenRunner>();
 			return new DOTween();
 		}
-		public DOTween SetCapacity(int tweenersCapacity, int sequencesCapacity) { return this; } // a pool size: nothing to keep here
+		public DOTween SetCapacity(int tweenersCapacity, int sequencesCapacity) { return this; }
 	}
 
 	class tweenRunner : MonoBehaviour {

@@ -32,6 +32,11 @@ public class handTests {
 		Assert.True(s.cup.GetComponent<Rigidbody>().useGravity);
 		Assert.Null(s.hand.holdObj);
 		Assert.Equal(Vector3.zero, s.cup.GetComponent<Rigidbody>().velocity);
+		// A release in a frame with no physics step still drops.
+		Pick(s.cup);
+		Input.mouse.Add(1); Host.Play(0.1f); Input.mouse.Remove(1);
+		s.cup.enabled = false; Host.Play(0.02f); s.cup.enabled = true; Host.Play(0.02f);
+		Assert.Equal("idle", s.cup.state);
 	}
 
 	[Fact]
@@ -123,6 +128,8 @@ public class machineTests {
 		Host.Play(0.02f);
 		Assert.Equal("ready", s.machine.state);
 		Assert.Equal(s.cup.gameObject, s.slot.item);
+		Press();
+		Assert.Equal("working", s.machine.state);
 	}
 
 	[Fact]
