@@ -39,7 +39,6 @@ public class objController : MonoBehaviour {
 	public AudioSource sndPickup;
 	public AudioSource sndPlace;
 
-	//$INDICATOR
 	private LineRenderer gravLine;
 	
 	float objDistanceMin = 0.5f;
@@ -77,7 +76,6 @@ public class objController : MonoBehaviour {
 
 
 		} else if (state == "held") {
-			//$GETHELD
 			
 			if (rootObject) {
 				
@@ -146,7 +144,6 @@ public class objController : MonoBehaviour {
 				GetComponent<Rigidbody>().useGravity = false;
 				
 			}
-			//$INDICATOR
 
 			RaycastHit hit;
 			if ((gravLine) && (Physics.Raycast(this.transform.position, Vector3.down, out hit))){
@@ -251,7 +248,6 @@ public class objController : MonoBehaviour {
 		}
 
 		
-		//$OUTLINE
 	
 		if (targeted && outline) {
 		
