@@ -102,13 +102,13 @@ public class cafeScene {
 	// The mouse and keyboard: aim the camera, hold a button down for some seconds, turn the wheel.
 	public void Aim(GameObject target) { cam.transform.LookAt(target.transform.position); Host.Play(0.04f); }
 	public void ClickOn(GameObject target) { Aim(target); Click(0); }
-	public static void Click(int button, float seconds = 0.02f) {
+	public static void Click(int button, float seconds = Host.step) {
 		Input.mouse.Add(button);
 		Host.Play(seconds);
 		Input.mouse.Remove(button);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 	}
-	public static void Wheel(float axis) { Input.axes["Mouse ScrollWheel"] = axis; Host.Play(0.02f); Input.axes.Clear(); }
+	public static void Wheel(float axis) { Input.axes["Mouse ScrollWheel"] = axis; Host.Play(Host.step); Input.axes.Clear(); }
 	// The absent oven's part: bake the cookie every frame.
 	public void Bake(float temp, float seconds) { for (float t = 0; t < seconds; t += Host.step) { cookie.bake(temp); Host.Play(Host.step); } }
 	public static string Screen => string.Join(", ", GUI.drawn);
@@ -134,7 +134,7 @@ public class cafeScene {
 		Say("wheel up twice: objDistance " + s.cup.objDistance);
 		for (int i = 0; i < 20; i++) Wheel(1);
 		Say("20 more: objDistance " + s.cup.objDistance);
-		Input.keys.Add(KeyCode.F); Host.Play(0.02f); Input.keys.Clear();
+		Input.keys.Add(KeyCode.F); Host.Play(Host.step); Input.keys.Clear();
 		LineRenderer line = s.cup.GetComponent<LineRenderer>();
 		Say("F: cup faces " + s.cup.transform.forward + "; gravity line " + line.GetPosition(0) + " to " + line.GetPosition(1));
 		Click(1, 0.2f);
@@ -165,7 +165,7 @@ public class cafeScene {
 		s.ClickOn(s.machine.gameObject);
 		s.ClickOn(s.button);
 		Host.Play(2.96f);
-		for (int i = 0; i < 4; i++) { Host.Play(0.02f); Say("cookie on the point, button: machine " + s.machine.state); }
+		for (int i = 0; i < 4; i++) { Host.Play(Host.step); Say("cookie on the point, button: machine " + s.machine.state); }
 		s.Bake(50, 1);
 		Say("bake(50): itemSpec " + s.cookie.itemSpec);
 		foreach (float t in new[] { 62f, 19, 3 }) { s.Bake(200, t); Say("bake(200): itemSpec " + s.cookie.itemSpec.ToString("0") + ", " + s.cookie.GetComponent<Renderer>().sharedMaterial.name + "; screen: " + Screen); }
@@ -186,14 +186,14 @@ public class cafeScene {
 		Say("cup lands on the serve tab: sndPlace " + s.cup.sndPlace.isPlaying);
 		Say("bar: " + s.bar.npcLocation.name + ", reservedBy " + s.bar.reservedBy.name + ", isThere null " + !s.bar.isThere + ", " + s.bar.state + ", " + s.bar.interactController.gameObject.name);
 		s.crosshair.crosshairScale = 2;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Say("crosshair at scale 2: " + Screen);
 		Time.timeScale = 0;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Say("paused: " + Screen);
 		Time.timeScale = 1;
 		s.crosshair.crosshairTexture = null;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 	}
 
 	static void Say(string what) { Console.WriteLine($"{Time.timeSinceLevelLoad,6:0.00}s  {what}"); }

@@ -24,7 +24,7 @@ public class handTests {
 		for (int i = 0; i < 20; i++) cafeScene.Wheel(-1);
 		Assert.Equal(0.5f, s.cup.objDistance, 3);
 		Input.keys.Add(KeyCode.F);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal(Vector3.forward, s.cup.transform.forward);
 		Assert.Equal(0, s.cup.GetComponent<LineRenderer>().GetPosition(1).y, 3);
 		cafeScene.Click(1, 0.48f);
@@ -35,7 +35,7 @@ public class handTests {
 		// A release in a frame with no physics step still drops.
 		Pick(s.cup);
 		Input.mouse.Add(1); Host.Play(0.1f); Input.mouse.Remove(1);
-		s.cup.enabled = false; Host.Play(0.02f); s.cup.enabled = true; Host.Play(0.02f);
+		s.cup.enabled = false; Host.Play(Host.step); s.cup.enabled = true; Host.Play(Host.step);
 		Assert.Equal("idle", s.cup.state);
 	}
 
@@ -125,7 +125,7 @@ public class machineTests {
 		Assert.Equal("CoffeeRegular", s.cup.childObject.GetComponent<Renderer>().sharedMaterial.name);
 		Assert.Equal(100, s.cup.itemSpec);
 		Assert.Equal("idle", s.machine.state);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("ready", s.machine.state);
 		Assert.Equal(s.cup.gameObject, s.slot.item);
 		Press();
@@ -141,9 +141,9 @@ public class machineTests {
 		Press();
 		Host.Play(3);
 		Assert.Equal("error", s.machine.state);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("idle", s.machine.state);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("ready", s.machine.state);
 	}
 
@@ -157,7 +157,7 @@ public class machineTests {
 		Host.Play(3);
 		Assert.DoesNotContain("label Drink: Coffee", GUI.drawn);
 		s.cup.itemSpec = 0;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.False(s.cup.particleObject.activeSelf);
 	}
 }
@@ -214,32 +214,32 @@ public class screenTests {
 		Assert.Equal(y, s.emote.transform.position.y, 3);
 		s.emote.emotion = "bored";
 		s.emote.active = true;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("happy", s.emoteImage.material.name);
 	}
 
 	[Fact]
 	public void the_crosshair_is_drawn_centred_and_scaled_only_while_time_runs() {
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("texture (384, 284, 32, 32)", GUI.drawn[0]);
 		s.crosshair.crosshairScale = 2;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Equal("texture (368, 268, 64, 64)", GUI.drawn[0]);
 		Time.timeScale = 0;
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Empty(GUI.drawn);
 		Time.timeScale = 1;
 		s.crosshair.crosshairTexture = null;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.Contains("No crosshair texture set in the Inspector", log.ToString());
 	}
 
 	[Fact]
 	public void the_flap_door_stops_its_layer_pairs_colliding() {
 		Assert.False(Physics.GetIgnoreLayerCollision(27, 28));
-		Host.Play(0.02f);
+		Host.Play(Host.step);
 		Assert.True(Physics.GetIgnoreLayerCollision(28, 27) && Physics.GetIgnoreLayerCollision(0, 28));
 		Assert.False(Physics.GetIgnoreLayerCollision(0, 27));
 	}
