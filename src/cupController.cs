@@ -4,7 +4,7 @@ public class cupController : objController {
 
 	public Material matEmpty;
 	public Material CoffeeRegular;
-	bool readyMsgSnd=false;
+	bool readyMsgSend=false;
 
 	void Update () {
 
@@ -16,9 +16,9 @@ public class cupController : objController {
 			itemSpec-=2*Time.deltaTime;
 			
 			// The drink notification is sent once per cup, even if it is refilled later.
-			if (!readyMsgSnd){
+			if (!readyMsgSend){
 				gamegui.getNotification("Drink", "Coffee");
-				readyMsgSnd=true;
+				readyMsgSend=true;
 			}
 			
 
